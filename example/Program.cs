@@ -37,8 +37,8 @@ public static class Program
         return Add<GUI>("GUI");
     }
 
-    static T Get<T>(string name) where T : Component => GameObject.Find(name)?.GetComponent<T>();
-    static string Shown(string name) => Get<Behaviour>(name) is Behaviour b ? b.enabled ? "shown" : "hidden" : "gone";
+    public static T Get<T>(string name) where T : Component => GameObject.Find(name)?.GetComponent<T>();
+    public static string Shown(string name) => Get<Behaviour>(name) is Behaviour b ? b.enabled ? "shown" : "hidden" : "gone";
 
     public static string State() => $"time scale {Time.timeScale}, pause menu {Shown("PauseMenu")}, audio paused {AudioListener.pause}, "
         + $"loading {Shown("Loading")}, music muted {Get<AudioSource>("MusicManagerGO").mute}, sound button {Get<Image>("SoundButton").sprite.name}, "

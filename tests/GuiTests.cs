@@ -17,10 +17,10 @@ public class GuiTests
         Assert.All(printed, text => Assert.Contains(text, output.ToString()));
     }
 
-    static AudioSource Audio(string name) => GameObject.Find(name).GetComponent<AudioSource>();
-    static string Sounds() => string.Join(" ", PlayerPrefs.GetInt("MusicDisabled"), Audio("sound1").mute, Audio("land2").isPlaying, Audio("soundOn").isPlaying);
+    static string Sounds() => string.Join(" ", PlayerPrefs.GetInt("MusicDisabled"), Program.Get<AudioSource>("sound1").mute,
+        Program.Get<AudioSource>("land2").isPlaying, Program.Get<AudioSource>("soundOn").isPlaying);
 
-    void Gone() => Assert.All(twitter, part => Assert.Null(GameObject.Find(part)));
+    static void Twitter(string state) => Assert.All(twitter, part => Assert.Equal(state, Program.Shown(part)));
 
     [Fact]
     public void Play()
@@ -77,10 +77,10 @@ public class GuiTests
     {
         Run("Menu CancelFollow");
         Assert.DoesNotContain("OpenURL", output.ToString());
-        Gone();
+        Twitter("gone");
         Run("Menu ShowFollow");
-        Assert.All(twitter, part => Assert.True(GameObject.Find(part).GetComponent<Behaviour>().enabled));
+        Twitter("shown");
         Run("Menu Follow", "Press Follow", "twitter.com/Dordevel_");
-        Gone();
+        Twitter("gone");
     }
 }
