@@ -17,6 +17,6 @@ public class Google : MonoBehaviour
 
     public void trackEvent(string type, string cat, string title)
     {
-        googleAnalytics.LogEvent(type, cat, title, new long());
+        googleAnalytics.LogEvent(type, cat, title, 0);
     }
 }
