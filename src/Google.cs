@@ -15,8 +15,8 @@ public class Google : MonoBehaviour
 
     }
 
-    public void trackEvent(string type, string cat, string title)
+    public void trackEvent(string category, string action, string label)
     {
-        googleAnalytics.LogEvent(type, cat, title, 0);
+        googleAnalytics.LogEvent(category, action, label, 0);
     }
 }
